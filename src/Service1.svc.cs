@@ -1,0 +1,126 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace CloudForensicServicce
+{
+    public class Service1 : IServiceForensic
+    {
+        public string GetData(int value)
+        {
+            return string.Format("You entered: {0}", value);
+        }
+
+        public void LastSync(string VM)
+        {
+            using (var db = new CFTDatabase())
+            {
+                var machine = db.MACHINES.First(s=>s.VMSerial==VM);
+                machine.LAST_UPDATE=System.DateTime.Now;
+                db.SaveChanges();
+                db.ACTIVITY_LOG.Add( new ACTIVITY_LOG{ FK_VM=machine.MACHINEID,LOG_INFO="VM ID :"+  VM+ " has been Synced with CFT Portal",LOG_START=System.DateTime.Now,LOG_TYPE="SYNC Alert"});
+                db.SaveChanges();
+            }
+        }
+
+        public void SaveSystemLog(USERS_MACHINES machines)
+        {
+        }
+
+        public void LastHostSync(HOST host,HOST_USEAGE hostusage)
+        {
+            try
+            {
+                using (var db = new CFTDatabase())
+                {
+                    hostusage.USEAGE_DATE = System.DateTime.Now;
+                    var hostdb = db.HOSTs.FirstOrDefault(s => s.Serial == host.Serial);
+                    if (hostdb != null)
+                    {
+                        host.HOST_ID = hostdb.HOST_ID;
+                        hostdb.LAST_UPDATE = System.DateTime.Now;
+                        hostdb.CORE = host.CORE;
+                        hostdb.CPU = host.CPU;
+                        hostdb.RAM = System.Math.Round((double.Parse(host.RAM) / double.Parse((1232896).ToString())), 2).ToString();
+                        hostdb.STORAGE = System.Math.Round((double.Parse(host.STORAGE) / double.Parse((1262485504).ToString())), 2).ToString();
+                        hostdb.STORAGE_USED = System.Math.Round(double.Parse(hostdb.STORAGE) - (double.Parse(host.STORAGE_USED) / double.Parse((1262485504).ToString())), 2).ToString();
+                        db.SaveChanges();
+                        db.ACTIVITY_LOG.Add(new ACTIVITY_LOG { FK_VM = host.HOST_ID, LOG_INFO = "Host :" + host.HOST_ID.ToString() + " has been Synced with CFT Portal", LOG_START = System.DateTime.Now, LOG_TYPE = "SYNC Alert" });
+                        hostusage.FK_HOST = hostdb.HOST_ID;
+                        db.HOST_USEAGE.Add(hostusage);
+                        db.SaveChanges();
+                    }
+                }
+            }
+            catch (System.Exception)
+            {
+            }
+        }
+
+        public CompositeType GetDataUsingDataContract(CompositeType composite)
+        {
+            if (composite == null)
+            {
+                throw new ArgumentNullException("composite");
+            }
+            if (composite.BoolValue)
+            {
+                composite.StringValue += "Suffix";
+            }
+            return composite;
+        }
+
+
+
+        public List<Commands> GetForensicCommand(string VM)
+        {
+            using (var db = new CFTDatabase())
+            {
+                return db.ForensicCommands.ToList().Select(s => new Commands { Arguments = s.Arguments, Command = s.Command, FriendlyName = s.FriendlyName, CommandID = s.CommandID }).ToList();
+            }
+        }
+
+        public bool SaveVmResult(List<VM_RESULTS> results, string VMSerial, List<USERS_MACHINES> Logs)
+        {
+
+            try
+            {
+                using (var db = new CFTDatabase())
+                {
+                    var vm = db.MACHINES.FirstOrDefault(s => s.VMSerial == VMSerial);
+                    if (vm == null)
+                    {
+                        return false;
+                    }
+                    var logs = new ACTIVITY_LOG { FK_VM=vm.MACHINEID, LOG_INFO = "VM ID :" + results.First().FK_MACHINE.ToString() + " Forensic Analysis report available on CFT Portal", LOG_START = System.DateTime.Now, LOG_TYPE = "Report" };
+                    db.ACTIVITY_LOG.Add(logs);
+                    db.SaveChanges();
+                    foreach (var r in results)
+                    {
+                        r.FK_MACHINE = vm.MACHINEID;
+                        r.fk_log_id = logs.LOG_ID;
+                    }
+                   
+                    db.VM_RESULTS.AddRange(results);
+                    db.SaveChanges();
+                    foreach (var r in Logs)
+                    {
+                        r.fk_log_id = logs.LOG_ID;
+                    }
+                    db.USERS_MACHINES.AddRange(Logs);
+                    db.SaveChanges();
+                    return true;
+                }
+            } catch (System.Exception)
+            {
+                return false;
+            }
+        }
+
+        public bool SaveVmResultAllCommand(List<VM_RESULTS> results, List<TASK_LIST> tasKList, List<SystemInformation> systemInformation,USERS_MACHINES Log)
+        {
+            return true;
+     
+        }
+    }
+}
