@@ -25,6 +25,11 @@ namespace CloudForensicServicce
 
         public void SaveSystemLog(USERS_MACHINES machines)
         {
+            using (var db = new CFTDatabase())
+            {
+                db.USERS_MACHINES.Add(machines);
+                db.SaveChanges();
+            }
         }
 
         public void LastHostSync(HOST host,HOST_USEAGE hostusage)
@@ -119,8 +124,39 @@ namespace CloudForensicServicce
 
         public bool SaveVmResultAllCommand(List<VM_RESULTS> results, List<TASK_LIST> tasKList, List<SystemInformation> systemInformation,USERS_MACHINES Log)
         {
-            return true;
-     
+            try
+            {
+                using (var db = new CFTDatabase())
+                {
+                    var logs = new ACTIVITY_LOG { FK_VM = results.First().FK_MACHINE, LOG_INFO = "VM ID :" + results.First().FK_MACHINE.ToString() + " Forensic Analysis report available on CFT Portal", LOG_START = System.DateTime.Now, LOG_TYPE = "Report" };
+                    db.ACTIVITY_LOG.Add(logs);
+                    db.SaveChanges();
+                    foreach (var r in results)
+                    {
+                        r.fk_log_id = logs.LOG_ID;
+                    }
+                    db.VM_RESULTS.AddRange(results);
+                    db.SaveChanges();
+                    foreach (var t in tasKList)
+                    {
+                        t.fk_restult_id = results.First().RESULT_ID;
+                    }
+                    db.TASK_LIST.AddRange(tasKList);
+                    foreach (var s in systemInformation)
+                    {
+                        s.fk_restult_id = results.First().RESULT_ID;
+                    }
+                    db.SystemInformations.AddRange(systemInformation);
+                    Log.fk_log_id = logs.LOG_ID;
+                    db.USERS_MACHINES.Add(Log);
+                    db.SaveChanges();
+                    return true;
+                }
+            }
+            catch (System.Exception)
+            {
+                return false;
+            }
         }
     }
 }
