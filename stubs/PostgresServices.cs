@@ -34,6 +34,7 @@ namespace Stubs
             var command = new NpgsqlCommand();
             foreach (var p in commandTree.Parameters)
             {
+                // The model's kinds (Int32, String, DateTime, Double) are named as their DbType.
                 var kind = ((PrimitiveType)p.Value.EdmType).PrimitiveTypeKind;
                 command.Parameters.Add(new NpgsqlParameter(p.Key, (DbType)Enum.Parse(typeof(DbType), kind.ToString())));
             }
