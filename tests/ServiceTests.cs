@@ -1,30 +1,31 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Linq;
 using System.Net;
 using System.ServiceModel;
+using System.Transactions;
 using Xunit;
 using Xunit.Abstractions;
 using Xunit.Sdk;
 
 namespace CloudForensicServicce.Tests
 {
-    // Runs the service as its start program does, in a process of its own with its own config.
+    // Hosts the service as its start program does.
     public class HostFixture : IDisposable
     {
         public const string Address = "http://localhost:8081/Service1.svc";
-        readonly Process service = Process.Start(new ProcessStartInfo("mono", "\"" + System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CloudForensicServicce.exe") + "\" " + Address) { UseShellExecute = false, RedirectStandardOutput = true });
+        readonly ServiceHost host = Program.Host(Address);
         public readonly IServiceForensic Client = new ChannelFactory<IServiceForensic>(new BasicHttpBinding(), Address).CreateChannel();
 
         public HostFixture()
         {
-            service.StandardOutput.ReadLine();
+            // Mono's ServiceHost.Open leaves an ambient transaction on this thread, which the tests' own saves would join.
+            Transaction.Current = null;
         }
 
         public void Dispose()
         {
-            service.Kill();
+            host.Close();
         }
     }
 
