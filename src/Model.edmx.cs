@@ -14,7 +14,7 @@ namespace CloudForensicServicce
         public int LOG_ID { get; set; }
         public string LOG_INFO { get; set; }
         public System.DateTime LOG_START { get; set; }
-        public int FK_VM { get; set; }
+        public Nullable<int> FK_VM { get; set; }
         public string LOG_TYPE { get; set; }
     
         public virtual MACHINE MACHINE { get; set; }

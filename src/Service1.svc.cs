@@ -46,11 +46,11 @@ namespace CloudForensicServicce
                         hostdb.LAST_UPDATE = System.DateTime.Now;
                         hostdb.CORE = host.CORE;
                         hostdb.CPU = host.CPU;
-                        hostdb.RAM = System.Math.Round((double.Parse(host.RAM) / double.Parse((1232896).ToString())), 2).ToString();
-                        hostdb.STORAGE = System.Math.Round((double.Parse(host.STORAGE) / double.Parse((1262485504).ToString())), 2).ToString();
-                        hostdb.STORAGE_USED = System.Math.Round(double.Parse(hostdb.STORAGE) - (double.Parse(host.STORAGE_USED) / double.Parse((1262485504).ToString())), 2).ToString();
+                        hostdb.RAM = System.Math.Round((double.Parse(host.RAM) / double.Parse((1048576).ToString())), 2).ToString();
+                        hostdb.STORAGE = System.Math.Round((double.Parse(host.STORAGE) / double.Parse((1073741824).ToString())), 2).ToString();
+                        hostdb.STORAGE_USED = System.Math.Round(double.Parse(hostdb.STORAGE) - (double.Parse(host.STORAGE_USED) / double.Parse((1073741824).ToString())), 2).ToString();
                         db.SaveChanges();
-                        db.ACTIVITY_LOG.Add(new ACTIVITY_LOG { FK_VM = host.HOST_ID, LOG_INFO = "Host :" + host.HOST_ID.ToString() + " has been Synced with CFT Portal", LOG_START = System.DateTime.Now, LOG_TYPE = "SYNC Alert" });
+                        db.ACTIVITY_LOG.Add(new ACTIVITY_LOG { LOG_INFO = "Host :" + host.HOST_ID.ToString() + " has been Synced with CFT Portal", LOG_START = System.DateTime.Now, LOG_TYPE = "SYNC Alert" });
                         hostusage.FK_HOST = hostdb.HOST_ID;
                         db.HOST_USEAGE.Add(hostusage);
                         db.SaveChanges();
@@ -59,6 +59,7 @@ namespace CloudForensicServicce
             }
             catch (System.Exception)
             {
+                throw;
             }
         }
 
@@ -91,6 +92,7 @@ namespace CloudForensicServicce
             try
             {
                 using (var db = new CFTDatabase())
+                using (var transaction = db.Database.BeginTransaction())
                 {
                     var vm = db.MACHINES.FirstOrDefault(s => s.VMSerial == VMSerial);
                     if (vm == null)
@@ -114,6 +116,7 @@ namespace CloudForensicServicce
                     }
                     db.USERS_MACHINES.AddRange(Logs);
                     db.SaveChanges();
+                    transaction.Commit();
                     return true;
                 }
             } catch (System.Exception)
@@ -127,6 +130,7 @@ namespace CloudForensicServicce
             try
             {
                 using (var db = new CFTDatabase())
+                using (var transaction = db.Database.BeginTransaction())
                 {
                     var logs = new ACTIVITY_LOG { FK_VM = results.First().FK_MACHINE, LOG_INFO = "VM ID :" + results.First().FK_MACHINE.ToString() + " Forensic Analysis report available on CFT Portal", LOG_START = System.DateTime.Now, LOG_TYPE = "Report" };
                     db.ACTIVITY_LOG.Add(logs);
@@ -150,6 +154,7 @@ namespace CloudForensicServicce
                     Log.fk_log_id = logs.LOG_ID;
                     db.USERS_MACHINES.Add(Log);
                     db.SaveChanges();
+                    transaction.Commit();
                     return true;
                 }
             }

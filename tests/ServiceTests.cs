@@ -135,14 +135,14 @@ namespace CloudForensicServicce.Tests
         public void LastHostSyncUpdatesHostAndStoresUsage()
         {
             var host = Stored(new HOST { Serial = Guid.NewGuid().ToString(), REG_DATE = DateTime.Now, LAST_UPDATE = DateTime.Now });
-            client.LastHostSync(new HOST { Serial = host.Serial, CORE = "4", CPU = "Xeon", RAM = "2465792", STORAGE = "2524971008", STORAGE_USED = "1262485504" }, new HOST_USEAGE { CPU = 12.5, MEMEORY = 40 });
+            client.LastHostSync(new HOST { Serial = host.Serial, CORE = "4", CPU = "Xeon", RAM = "2097152", STORAGE = "2147483648", STORAGE_USED = "1073741824" }, new HOST_USEAGE { CPU = 12.5, MEMEORY = 40 });
             using (var db = new CFTDatabase())
             {
                 var stored = db.HOSTs.First(h => h.HOST_ID == host.HOST_ID);
                 Assert.Equal(new[] { "4", "Xeon", "2", "2", "1" }, new[] { stored.CORE, stored.CPU, stored.RAM, stored.STORAGE, stored.STORAGE_USED });
                 Assert.Equal(12.5, db.HOST_USEAGE.Where(u => u.FK_HOST == host.HOST_ID).ToList().Single().CPU);
                 var info = "Host :" + host.HOST_ID + " has been Synced with CFT Portal";
-                Assert.Single(db.ACTIVITY_LOG.Where(a => a.LOG_INFO == info).ToList());
+                Assert.Null(db.ACTIVITY_LOG.Where(a => a.LOG_INFO == info).ToList().Single().FK_VM);
             }
         }
 
