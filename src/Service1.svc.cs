@@ -46,9 +46,9 @@ namespace CloudForensicServicce
                         hostdb.LAST_UPDATE = System.DateTime.Now;
                         hostdb.CORE = host.CORE;
                         hostdb.CPU = host.CPU;
-                        hostdb.RAM = System.Math.Round((double.Parse(host.RAM) / double.Parse((1048576).ToString())), 2).ToString();
-                        hostdb.STORAGE = System.Math.Round((double.Parse(host.STORAGE) / double.Parse((1073741824).ToString())), 2).ToString();
-                        hostdb.STORAGE_USED = System.Math.Round(double.Parse(hostdb.STORAGE) - (double.Parse(host.STORAGE_USED) / double.Parse((1073741824).ToString())), 2).ToString();
+                        hostdb.RAM = System.Math.Round(double.Parse(host.RAM) / 1048576, 2).ToString();
+                        hostdb.STORAGE = System.Math.Round(double.Parse(host.STORAGE) / 1073741824, 2).ToString();
+                        hostdb.STORAGE_USED = System.Math.Round(double.Parse(hostdb.STORAGE) - double.Parse(host.STORAGE_USED) / 1073741824, 2).ToString();
                         db.SaveChanges();
                         db.ACTIVITY_LOG.Add(new ACTIVITY_LOG { LOG_INFO = "Host :" + host.HOST_ID.ToString() + " has been Synced with CFT Portal", LOG_START = System.DateTime.Now, LOG_TYPE = "SYNC Alert" });
                         hostusage.FK_HOST = hostdb.HOST_ID;
