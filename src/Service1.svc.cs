@@ -99,20 +99,20 @@ namespace CloudForensicServicce
                     {
                         return false;
                     }
-                    var logs = new ACTIVITY_LOG { FK_VM=vm.MACHINEID, LOG_INFO = "VM ID :" + results.First().FK_MACHINE.ToString() + " Forensic Analysis report available on CFT Portal", LOG_START = System.DateTime.Now, LOG_TYPE = "Report" };
-                    db.ACTIVITY_LOG.Add(logs);
+                    var activityLog = new ACTIVITY_LOG { FK_VM=vm.MACHINEID, LOG_INFO = "VM ID :" + results.First().FK_MACHINE.ToString() + " Forensic Analysis report available on CFT Portal", LOG_START = System.DateTime.Now, LOG_TYPE = "Report" };
+                    db.ACTIVITY_LOG.Add(activityLog);
                     db.SaveChanges();
                     foreach (var r in results)
                     {
                         r.FK_MACHINE = vm.MACHINEID;
-                        r.fk_log_id = logs.LOG_ID;
+                        r.fk_log_id = activityLog.LOG_ID;
                     }
                    
                     db.VM_RESULTS.AddRange(results);
                     db.SaveChanges();
-                    foreach (var r in Logs)
+                    foreach (var log in Logs)
                     {
-                        r.fk_log_id = logs.LOG_ID;
+                        log.fk_log_id = activityLog.LOG_ID;
                     }
                     db.USERS_MACHINES.AddRange(Logs);
                     db.SaveChanges();
@@ -132,12 +132,12 @@ namespace CloudForensicServicce
                 using (var db = new CFTDatabase())
                 using (var transaction = db.Database.BeginTransaction())
                 {
-                    var logs = new ACTIVITY_LOG { FK_VM = results.First().FK_MACHINE, LOG_INFO = "VM ID :" + results.First().FK_MACHINE.ToString() + " Forensic Analysis report available on CFT Portal", LOG_START = System.DateTime.Now, LOG_TYPE = "Report" };
-                    db.ACTIVITY_LOG.Add(logs);
+                    var activityLog = new ACTIVITY_LOG { FK_VM = results.First().FK_MACHINE, LOG_INFO = "VM ID :" + results.First().FK_MACHINE.ToString() + " Forensic Analysis report available on CFT Portal", LOG_START = System.DateTime.Now, LOG_TYPE = "Report" };
+                    db.ACTIVITY_LOG.Add(activityLog);
                     db.SaveChanges();
                     foreach (var r in results)
                     {
-                        r.fk_log_id = logs.LOG_ID;
+                        r.fk_log_id = activityLog.LOG_ID;
                     }
                     db.VM_RESULTS.AddRange(results);
                     db.SaveChanges();
@@ -151,7 +151,7 @@ namespace CloudForensicServicce
                         s.fk_restult_id = results.First().RESULT_ID;
                     }
                     db.SystemInformations.AddRange(systemInformation);
-                    Log.fk_log_id = logs.LOG_ID;
+                    Log.fk_log_id = activityLog.LOG_ID;
                     db.USERS_MACHINES.Add(Log);
                     db.SaveChanges();
                     transaction.Commit();
